@@ -1,0 +1,12 @@
+/*
+ * States MainStateMachine switches between; Loading is first and so the default.
+ */
+using UnityEngine;
+
+public enum GameState
+{
+	Loading,
+	MainMenu,
+	GameMenu,
+	Playmode
+}

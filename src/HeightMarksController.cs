@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+    public class HeightMarksController : BaseNonMonoBehaviourObject
+    {
+        public float xBaseMarksSpawnPosition = 25.5f;
+        public float ZBaseMarksSpawnPosition = -0.5f;
+        public int NextDistanceMarkHeight;
+        public int SpawnRange = 250;
+        public int DestoryRange = 250;
+        public int MarkDisntaceInterval = 50;
+        public Queue<HeightMark> SpawnedHeightMarks;
+        public HeightMarksController()
+        {
+            SpawnedHeightMarks = new Queue<HeightMark>();
+            NextDistanceMarkHeight = 0;
+        }
+        public  void PreformBehaviour ()
+        {
+            TrySpawn();
+            TryDestroy();
+        }
+        private void TrySpawn()
+        {
+            if (PlaygroundInstance.BuildPointer.transform.position.y > NextDistanceMarkHeight - SpawnRange)
+            {
+                HeightMark mark = PoolModule.Reuse(PrefabCollection.HeightMarkPrefab) as HeightMark;
+                mark.transform.position = new Vector3(xBaseMarksSpawnPosition, NextDistanceMarkHeight, ZBaseMarksSpawnPosition);
+                mark.SetNumber(NextDistanceMarkHeight);
+                SpawnedHeightMarks.Enqueue(mark);
+                NextDistanceMarkHeight += MarkDisntaceInterval;
+            }
+        }
+        private void TryDestroy()
+        {
+            if (SpawnedHeightMarks.Count >0)
+            {
+                Vector3 currentMarkPosition = SpawnedHeightMarks.Peek().transform.position;
+                if (currentMarkPosition.y < PlaygroundInstance.BuildPointer.transform.position.y - DestoryRange)
+                {
+                    HeightMark readyToDestroyMark = SpawnedHeightMarks.Dequeue();
+                    PoolModule.BackObjectToPool(readyToDestroyMark);
+                }
+            }
+            
+        }
+        public void Restart()
+        {
+            NextDistanceMarkHeight = 0;
+            int numberOfMarksInPool = SpawnedHeightMarks.Count;
+            for (int i = 0; i < numberOfMarksInPool ; i++)
+            {
+                PoolModule.BackObjectToPool(SpawnedHeightMarks.Dequeue());
+            }
+        }
+    }

@@ -1,0 +1,11 @@
+/*
+ * Click result; Player treats ClickPosition as a world-space target for skill kicks.
+ */
+using UnityEngine;
+
+public struct InputAnswer
+{
+    public Vector2 ClickPosition;
+    public bool isClcked;
+    public bool isDoubleClicked;
+}

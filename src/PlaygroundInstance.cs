@@ -1,0 +1,106 @@
+using UnityEngine;
+
+public class PlaygroundInstance : BaseMonobehaviourObject
+{
+    public bool Hints;
+    public WallController WallBuildController;
+
+    public Player Player;
+    public BuildPointer BuildPointer;
+    public ObjectSpawnController ObjectSpawnController;
+    public InputAnswer InputAnswer;
+
+    public GameplayController GameplayController;
+    public HeightMarksController HeightMarksController;
+
+    public float CameraSightDistance=60;
+
+    public void PreformGameplay() {
+
+        GameplayController.PreformBehaviour();
+        InputModule.ReadInput();
+        InputAnswer= InputModule.GetInputAnswer();
+
+        if (InputAnswer.isDoubleClicked) {
+            Player.TrySkillJump(InputAnswer);
+        }
+
+        ObjectSpawnController.PreformBehaviour();
+        WallBuildController.PreformBehaviour();
+        PreformPlayerBehaviour();
+        PreformBuilPointerBehaviour();
+        HeightMarksController.PreformBehaviour();
+    }
+
+    public void IntegrationBegunWithWall(int _wallKey) {
+
+        Wall wallInteractedWith = WallBuildController.FindWallWithKey(_wallKey);
+
+        if (Player.InteractionState ==WallIntercationState.Noninteracting) {
+            Player.BeginInteractionWithWall(wallInteractedWith);
+        }
+        else {
+            Debug.Log("Player Is already Preforming other interaction");
+        }
+        
+    }
+
+    private void PreformPlayerBehaviour() {
+        Player.PreformBehaviour();
+    }
+
+    public void PreformBuilPointerBehaviour() {
+        Vector3 BuildPointerPosition = BuildPointer.transform.position;
+        if (BuildPointerPosition.y < Player.transform.position.y) {
+            BuildPointer.transform.position=new Vector2(0, Player.transform.position.y);
+        }else { 
+            BuildPointer.IncrementHeight(GameplayController.buildPointerHeightIncrementValue);
+        }
+    }
+
+
+    public void RestartLevel() {
+        CleanLevel();
+        BuildLevel();
+    }
+
+    public void CleanLevel() {
+        HeightMarksController.Restart();
+        WallBuildController.RestartController();
+        ObjectSpawnController.RemoveAllObjects();
+    }
+
+    public void BuildLevel() {
+
+        BuildPointer.SetPosition(new Vector3(0, 0, 0));
+        ObjectSpawnController.SetPosition(new Vector3(0, 0, 0));
+        WallBuildController.BuildInitailWalls();
+        PreformBuilPointerBehaviour();
+
+        for (int i = 0; i < 40; i++) {
+            WallBuildController.PreformBehaviour();
+        }
+    }
+
+    public void LaunchRound() {
+        Hints = UISystem.GameMenuUI.GetHintsBool();
+        if (Hints) {
+            UISystem.PopupsUI.ShowJumpHint();
+        }
+
+
+
+        Player.StartRound();
+        GameplayController.RestartGameplayModule();
+    }
+
+    public void Build(GameplayController _gameplayController,Player _player,ObjectSpawnController _objectSpawner,BuildPointer _buildPointer,WallController _wallBuildController, HeightMarksController _heightMarksController) {
+        Player = _player;
+        BuildPointer = _buildPointer;
+        WallBuildController = _wallBuildController;
+        ObjectSpawnController = _objectSpawner;
+        GameplayController = _gameplayController;
+        HeightMarksController = _heightMarksController;
+
+    }
+}
