@@ -36,7 +36,7 @@ public class PlaygroundInstance : BaseMonobehaviourObject
 
         Wall wallInteractedWith = WallBuildController.FindWallWithKey(_wallKey);
 
-        if (Player.InteractionState ==WallIntercationState.Noninteracting) {
+        if (Player.InteractionState ==InteractionState.off) {
             Player.BeginInteractionWithWall(wallInteractedWith);
         }
         else {

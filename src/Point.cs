@@ -3,7 +3,6 @@
  * it moves it to another layer, and a pool reset moves it back.
  */
 using UnityEngine;
-using BGDatabaseEnum;
 
 public class Point : PoolableObject
 {
