@@ -45,8 +45,8 @@ using UnityEngine;
   
         private void CheckIfNextStageReached()
         {
-            if (currentStage + 1 <= stageHeightValues.Length - 1) {
-                if (MaxHeight > stageHeightValues[currentStage + 1]) {
+            if (currentStage <= stageHeightValues.Length - 1) {
+                if (MaxHeight > stageHeightValues[currentStage]) {
                     IncrementStage();
                 }
             }

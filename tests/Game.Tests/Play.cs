@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
@@ -33,5 +36,57 @@ static class Play
             Host.Run(command, output);
         }
         return output.ToString();
+    }
+
+    /// <summary>
+    /// Runs frames until the condition holds, at most max of them; whether it came to hold.
+    /// </summary>
+    public static bool FramesUntil(Func<bool> condition, int max)
+    {
+        for (int i = 0; i < max && !condition(); i++)
+        {
+            SceneManager.RunFrame();
+        }
+        return condition();
+    }
+
+    /// <summary>
+    /// The components of that type on objects active in the scene.
+    /// </summary>
+    public static List<T> Active<T>()
+    {
+        var found = new List<T>();
+        foreach (GameObject root in SceneManager.GetRootGameObjects())
+        {
+            Collect(root.transform, found);
+        }
+        return found;
+    }
+
+    static void Collect<T>(Transform transform, List<T> found)
+    {
+        if (transform.gameObject.activeSelf)
+        {
+            T component = transform.GetComponent<T>();
+            if (component != null)
+            {
+                found.Add(component);
+            }
+            for (int i = 0; i < transform.childCount; i++)
+            {
+                Collect(transform.GetChild(i), found);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Puts the ball, asleep, at a point, as if it had been carried there.
+    /// </summary>
+    public static Player HoldBallAt(MainController game, Vector3 position)
+    {
+        Player player = game.PlaygroundInstance.Player;
+        player.GetComponent<Rigidbody2D>().Sleep();
+        player.transform.position = position;
+        return player;
     }
 }
