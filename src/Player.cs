@@ -187,6 +187,7 @@ public class Player : BaseMonobehaviourObject
 
     public void ToggleToMenuBehaviour()
     {
+        PointManager.EmptyPointsCarrier();
         PointManager.FollowGeometricSystem.OrbitationDistanceMultiplier = 8f;
         rb.Sleep();
         PointManager.FollowGeometricSystem.SetGeometricPointsVisibility(true);

@@ -254,7 +254,7 @@ public class RoundTests
         PopupsUI popups = game.UISystem.PopupsUI;
         GameMenuUI gameMenu = game.UISystem.GameMenuUI;
         Player player = Play.HoldBallAt(game, new Vector3(0, 30, 0));
-        Play.Type("frames 1");
+        Point caught = TouchPoints(game, player, 1)[0];
         player.GetComponent<Rigidbody2D>().WakeUp();
 
         Assert.True(Play.FramesUntil(() => game.MainStateMachine.GameState == GameState.GameMenu, 600));
@@ -267,6 +267,7 @@ public class RoundTests
         Assert.Same(gameMenu, game.MainStateMachine.ActiveUI);
         Assert.Contains(game.PlaygroundInstance.WallBuildController.Walls, wall => wall.ConstructionParameters.YPosition < 20);
         Assert.False(popups.ScoreText.gameObject.activeSelf);
+        Assert.False(caught.gameObject.activeSelf);
 
         Play.Type("press StartRoundButton");
 
