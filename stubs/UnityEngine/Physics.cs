@@ -69,8 +69,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public float distance;
-        public Vector2 point;
-        public Collider2D collider;
     }
 
     public static class Physics2D
@@ -95,7 +93,7 @@ namespace UnityEngine
                 if (collider.Box.Enter(origin, direction, out float distance) && distance < best)
                 {
                     best = distance;
-                    nearest = new RaycastHit2D { distance = distance, collider = collider, point = origin + direction * distance };
+                    nearest = new RaycastHit2D { distance = distance };
                 }
             }
             return nearest;
