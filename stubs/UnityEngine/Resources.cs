@@ -11,6 +11,7 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<string, GameObject> templates = new Dictionary<string, GameObject>();
+        static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
 
         /// <summary>
         /// Builds the prefab at that path once, as a template outside the scene, and hands it back on each call; null for an unknown path.
@@ -59,7 +60,7 @@ namespace UnityEngine
             {
                 foreach (JsonElement description in components.EnumerateArray())
                 {
-                    Component component = gameObject.Attach((Component)Activator.CreateInstance(FindType(description.GetProperty("type").GetString()), true));
+                    Component component = gameObject.Attach(FindType(description.GetProperty("type").GetString()));
                     foreach (JsonProperty member in description.EnumerateObject())
                     {
                         if (member.Name != "type")
@@ -86,13 +87,17 @@ namespace UnityEngine
 
         static Type FindType(string name)
         {
+            if (componentTypes.TryGetValue(name, out Type known))
+            {
+                return known;
+            }
             foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
                 foreach (Type type in assembly.GetTypes())
                 {
                     if (type.Name == name && typeof(Component).IsAssignableFrom(type))
                     {
-                        return type;
+                        return componentTypes[name] = type;
                     }
                 }
             }

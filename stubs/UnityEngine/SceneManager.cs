@@ -34,7 +34,10 @@ namespace UnityEngine.SceneManagement
             return objects.FindAll(o => o.transform.parent == null).ToArray();
         }
 
-        internal static IEnumerable<T> Active<T>()
+        /// <summary>
+        /// The components of that type on objects active in the scene.
+        /// </summary>
+        public static IEnumerable<T> Active<T>()
         {
             foreach (GameObject gameObject in objects.ToArray())
             {

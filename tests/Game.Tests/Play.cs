@@ -50,33 +50,9 @@ static class Play
         return condition();
     }
 
-    /// <summary>
-    /// The components of that type on objects active in the scene.
-    /// </summary>
     public static List<T> Active<T>()
     {
-        var found = new List<T>();
-        foreach (GameObject root in SceneManager.GetRootGameObjects())
-        {
-            Collect(root.transform, found);
-        }
-        return found;
-    }
-
-    static void Collect<T>(Transform transform, List<T> found)
-    {
-        if (transform.gameObject.activeSelf)
-        {
-            T component = transform.GetComponent<T>();
-            if (component != null)
-            {
-                found.Add(component);
-            }
-            for (int i = 0; i < transform.childCount; i++)
-            {
-                Collect(transform.GetChild(i), found);
-            }
-        }
+        return new List<T>(SceneManager.Active<T>());
     }
 
     /// <summary>
