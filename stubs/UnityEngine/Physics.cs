@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: plain 2D physics (gravity, no collision response), raycasts and the camera's ray.
+// Stand-in for the Unity engine: plain 2D physics (gravity, solid boxes that stop a body, no bounce or friction), raycasts and the camera's ray.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
@@ -12,9 +12,12 @@ namespace UnityEngine
         public Vector2 velocity;
         internal bool sleeping;
 
+        /// <summary>
+        /// Applies the force over one of Unity's default fixed physics steps of 0.02 s, whatever the time scale.
+        /// </summary>
         public void AddForce(Vector2 force)
         {
-            velocity += force * (Time.deltaTime / mass);
+            velocity += force * (0.02f / mass);
             sleeping = false;
         }
 
@@ -100,7 +103,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Moves awake bodies under gravity, then sends the enter message of each new overlap of a body's collider to both objects.
+        /// Moves awake bodies under gravity, moves each awake body's solid collider out of the other solid colliders it overlaps,
+        /// then sends the enter message of each new overlap, found before that move, to both objects.
         /// </summary>
         internal static void Simulate(float deltaTime)
         {
@@ -123,6 +127,13 @@ namespace UnityEngine
                             entered.Add((own, other));
                         }
                     }
+                    foreach (BoxCollider2D other in colliders)
+                    {
+                        if (!body.sleeping && !own.isTrigger && !other.isTrigger && other.gameObject != body.gameObject && own.Box.Overlaps(other.Box))
+                        {
+                            PushOut(body, own.Box, other.Box);
+                        }
+                    }
                 }
             }
             touching = overlaps;
@@ -139,6 +150,25 @@ namespace UnityEngine
                     other.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(own));
                 }
             }
+        }
+
+        /// <summary>
+        /// Moves the body out of the other box along the axis of least overlap and drops the part of its velocity that points into that box.
+        /// </summary>
+        static void PushOut(Rigidbody2D body, Box own, Box other)
+        {
+            Vector2 push = own.Separation(other);
+            body.transform.position += (Vector3)push;
+            Vector2 velocity = body.velocity;
+            if (push.x * velocity.x < 0)
+            {
+                velocity.x = 0;
+            }
+            if (push.y * velocity.y < 0)
+            {
+                velocity.y = 0;
+            }
+            body.velocity = velocity;
         }
     }
 
@@ -236,6 +266,16 @@ namespace UnityEngine
         internal bool Overlaps(Box other)
         {
             return min.x < other.max.x && other.min.x < max.x && min.y < other.max.y && other.min.y < max.y;
+        }
+
+        /// <summary>
+        /// The shortest move, along x or y, that takes this box out of the other.
+        /// </summary>
+        internal Vector2 Separation(Box other)
+        {
+            float left = other.min.x - max.x, right = other.max.x - min.x, down = other.min.y - max.y, up = other.max.y - min.y;
+            float x = -left < right ? left : right, y = -down < up ? down : up;
+            return Math.Abs(x) < Math.Abs(y) ? new Vector2(x, 0) : new Vector2(0, y);
         }
 
         /// <summary>

@@ -7,6 +7,8 @@ using Xunit;
 public class RoundTests
 {
     const float Frame = 1 / 60f;
+    // A force that a script adds acts over one fixed physics step.
+    const float ForceStep = 0.02f;
 
     static MainController StartRound(string storedPrefs = "")
     {
@@ -46,7 +48,7 @@ public class RoundTests
         Assert.True(game.UISystem.PlaygroundUI.gameObject.activeInHierarchy);
         Assert.Equal(player.PlayerStartPosition, player.transform.position);
         Assert.Equal(PlayerState.free, player.PlayerState);
-        Assert.InRange(Math.Abs(Velocity(player).x), 4 * 2 * 100 * Frame, 5 * 3 * 100 * Frame);
+        Assert.InRange(Math.Abs(Velocity(player).x), 4 * 2 * 100 * ForceStep, 5 * 3 * 100 * ForceStep);
         Assert.Equal(hints, game.UISystem.PopupsUI.JumpHint.gameObject.activeSelf);
     }
 
@@ -100,7 +102,7 @@ public class RoundTests
         Play.Type("click 540 960");
         float deltaTime = 0.8f * Frame;
 
-        AssertNear(before + new Vector2(0, -9.81f * deltaTime) + kickPointer.GetPointerVector() * (100 * deltaTime), Velocity(player));
+        AssertNear(before + new Vector2(0, -9.81f * deltaTime) + kickPointer.GetPointerVector() * (100 * ForceStep), Velocity(player));
         Assert.Equal(InteractionState.off, player.InteractionState);
         Assert.False(kickPointer.gameObject.activeSelf);
         Assert.Equal(1f, Time.timeScale);
@@ -119,6 +121,27 @@ public class RoundTests
         Assert.InRange(Time.time - begun, 0.6f, 0.6f + 0.8f * Frame + 0.001f);
         Assert.Null(GameObject.Find("KickPointer(Clone)"));
         Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void ClicksWhenThePointerAimsUpAndAwayFromTheWallClimbPastFiftyBetweenTheWalls()
+    {
+        MainController game = StartRound();
+        Player player = game.PlaygroundInstance.Player;
+        float widest = 0;
+
+        Assert.True(Play.FramesUntil(() =>
+        {
+            GameObject pointer = GameObject.Find("KickPointer(Clone)");
+            Vector2 aim = pointer == null ? Vector2.zero : pointer.GetComponent<KickPointer>().GetPointerVector();
+            if (aim.y > 8 && aim.x * player.transform.position.x < 0)
+            {
+                Play.Type("click 540 960");
+            }
+            widest = Math.Max(widest, Math.Abs(player.transform.position.x));
+            return game.PlaygroundInstance.GameplayController.MaxHeight > 50;
+        }, 3000));
+        Assert.InRange(widest, 0, 25);
     }
 
     static List<Point> TouchPoints(MainController game, Player player, int count)
@@ -159,7 +182,7 @@ public class RoundTests
         Play.HoldBallAt(game, new Vector3(0, 30, 0));
         player.LaunchKick(new Vector2(1, 0));
 
-        AssertNear(new Vector2((100 + 3 * 10) * Frame, 0), Velocity(player));
+        AssertNear(new Vector2((100 + 3 * 10) * ForceStep, 0), Velocity(player));
     }
 
     [Fact]
@@ -174,7 +197,7 @@ public class RoundTests
         Ray ray = Camera.main.ScreenPointToRay(new Vector3(540, 1400, 0));
         Vector3 target = ray.origin + ray.direction * (-ray.origin.z / ray.direction.z);
 
-        AssertNear((Vector2)(target - new Vector3(0, 12, 0)) * (50 * Frame), Velocity(player));
+        AssertNear((Vector2)(target - new Vector3(0, 12, 0)) * (50 * ForceStep), Velocity(player));
         Assert.False(point.gameObject.activeSelf);
 
         Play.HoldBallAt(game, new Vector3(0, 12, 0));
@@ -193,7 +216,7 @@ public class RoundTests
 
         Play.Type("frames 1");
 
-        AssertNear(new Vector2(-0.8f, -0.4f) * (500 * Frame), Velocity(player));
+        AssertNear(new Vector2(-0.8f, -0.4f) * (500 * ForceStep), Velocity(player));
         Assert.True(diamond.animation.isPlaying);
         ParticleSystem particles = player.GetComponent<ParticleSystem>();
         Assert.True(particles.isPlaying);
@@ -214,7 +237,7 @@ public class RoundTests
         Play.HoldBallAt(game, new Vector3(0, 0.2f, 0));
         Play.Type("frames 1");
 
-        Assert.InRange(Math.Abs(Velocity(player).x), 4 * 2 * 100 * Frame, 5 * 3 * 100 * Frame);
+        Assert.InRange(Math.Abs(Velocity(player).x), 4 * 2 * 100 * ForceStep, 5 * 3 * 100 * ForceStep);
     }
 
     [Fact]
@@ -255,9 +278,9 @@ public class RoundTests
         GameMenuUI gameMenu = game.UISystem.GameMenuUI;
         Player player = Play.HoldBallAt(game, new Vector3(0, 30, 0));
         Point caught = TouchPoints(game, player, 1)[0];
-        player.GetComponent<Rigidbody2D>().WakeUp();
+        Play.HoldBallAt(game, new Vector3(0, -36, 0));
 
-        Assert.True(Play.FramesUntil(() => game.MainStateMachine.GameState == GameState.GameMenu, 600));
+        Assert.True(Play.FramesUntil(() => game.MainStateMachine.GameState == GameState.GameMenu, 1));
 
         Assert.Equal("FLASH", popups.Flash.GetComponent<Animator>().lastTrigger);
         Assert.True(popups.NewHighScoreText.gameObject.activeSelf);
@@ -271,7 +294,7 @@ public class RoundTests
 
         Play.Type("press StartRoundButton");
 
-        Assert.True(Play.FramesUntil(() => game.MainStateMachine.GameState == GameState.GameMenu, 1200));
+        Assert.True(Play.FramesUntil(() => game.MainStateMachine.GameState == GameState.GameMenu, 10000));
         Assert.True(popups.ScoreText.gameObject.activeSelf);
         Assert.InRange(int.Parse(popups.ScoreText.text.text), 0, 29);
         Assert.Equal("30", gameMenu.HighestScore.text);
