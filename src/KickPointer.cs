@@ -10,7 +10,7 @@ public class KickPointer:BaseMonobehaviourObject
 	 public Transform pivotPoint;
 	 public Vector2 GetPointerVector()
 	{
-		Vector2 pointerVector = directionPoint.TransformPoint(this.transform.position) - pivotPoint.TransformPoint(pivotPoint.transform.position);
+		Vector2 pointerVector = directionPoint.position - pivotPoint.position;
 		return pointerVector;
 	} 
 	public void SetAngle(float _angle)

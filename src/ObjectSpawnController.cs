@@ -26,8 +26,8 @@ public class ObjectSpawnController : BaseMonobehaviourObject
     /// </summary>
     private float noSpawnHeightRange = 20;
     /// <summary>
-    /// Minimum distance, in world units, that each side raycast must report for the spot to count
-    /// as clear.
+    /// Minimum distance, in world units, that each side raycast's hit must report for the spot to
+    /// count as clear; a side raycast that hits nothing is clear.
     /// </summary>
     private float obstacleToleracneDistance = 3;
     /// <summary>
@@ -142,12 +142,12 @@ public class ObjectSpawnController : BaseMonobehaviourObject
         RaycastHit2D leftHit = Physics2D.Raycast(transform.position, new Vector2(-1, 0));
 
         // A hit distance under 3 on either side blocks spawning.
-        if (rightHit.distance < obstacleToleracneDistance)
+        if (rightHit.collider != null && rightHit.distance < obstacleToleracneDistance)
         {
             return false; //hOLE NOT CLEAR
         }
 
-        if (leftHit.distance < obstacleToleracneDistance)
+        if (leftHit.collider != null && leftHit.distance < obstacleToleracneDistance)
         {
             return false; //hOLE NOT CLEAR
         }

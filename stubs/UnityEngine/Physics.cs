@@ -72,6 +72,7 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public float distance;
+        public Collider2D collider;
     }
 
     public static class Physics2D
@@ -84,7 +85,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The nearest active collider, triggers included, along the ray; one that holds the origin is hit at distance 0.
+        /// The nearest active collider, triggers included, along the ray; one that holds the origin is hit at distance 0; no hit has no collider.
         /// </summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction)
         {
@@ -96,7 +97,7 @@ namespace UnityEngine
                 if (collider.Box.Enter(origin, direction, out float distance) && distance < best)
                 {
                     best = distance;
-                    nearest = new RaycastHit2D { distance = distance };
+                    nearest = new RaycastHit2D { distance = distance, collider = collider };
                 }
             }
             return nearest;

@@ -63,8 +63,11 @@ public class RoundTests
 
         Assert.Equal(pointerBefore + 0.01f, buildPointer.transform.position.y, 0.001f);
 
-        Play.HoldBallAt(game, new Vector3(0, 400, 0));
-        Play.Type("frames 200");
+        for (int height = 2; height <= 400; height += 2)
+        {
+            Play.HoldBallAt(game, new Vector3(0, height, 0));
+            Play.Type("frames 1");
+        }
         float pointer = buildPointer.transform.position.y;
         WallController walls = game.PlaygroundInstance.WallBuildController;
 

@@ -87,6 +87,15 @@ public class RuleTests
         }
 
         Assert.Empty(SpawnedAt(5000));
+
+        // Side rays that hit nothing leave the spot clear.
+        Play.Active<BoxCollider2D>().FindAll(bound => bound.gameObject.name == "Bound").ForEach(bound => bound.gameObject.SetActive(false));
+        for (int i = 0; i < 30; i++)
+        {
+            spawner.TrySpawnObject(5000);
+        }
+
+        Assert.NotEmpty(SpawnedAt(5000));
     }
 
     [Fact]
