@@ -160,7 +160,6 @@ public class Player : BaseMonobehaviourObject
         // The rigidbody sleeps so physics does not move the body away from the position set below
         // each cycle.
         rb.Sleep();
-        PointManager.PreformBehaviour();
         float geometricTimerTime = PointManager.FollowGeometricSystem._cycleTimer.GetCurrentCycleTime();
         // Each curve value is doubled and added to the center, so values 0.5, -0.25 and 0 place
         // the player at center plus (1, -0.5, 0).

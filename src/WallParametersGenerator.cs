@@ -111,7 +111,7 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
             }
 
     
-            int XLStepRanged =Random.Range(xLMin, xLMax);
+            int XLStepRanged =Random.Range(xLMin, xLMax + 1);
 
             newWallConstructionParameters.CornerPositionX = previousCornerPosition + XLStepRanged;
 
@@ -147,7 +147,7 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
                 xRMax = maximumXStep;
             }
 
-            int XLStepRanged = Random.Range(xRMin, xRMax);
+            int XLStepRanged = Random.Range(xRMin, xRMax + 1);
             newWallConstructionParameters.CornerPositionX = previousCornerPosition + XLStepRanged;
 
 
