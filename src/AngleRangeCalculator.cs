@@ -21,14 +21,14 @@ using UnityEngine;
 
         private void CountAlphaAngle()
         {
-            float sinAlhpa;
+            float sinAlpha;
             
             float geometricSideA = Mathf.Pow(angleStepValue, 2);
             float geometricSideB = Mathf.Pow(wallHeight, 2);
             float sinValueSquared = geometricSideB / (geometricSideA + geometricSideB);
 
-            sinAlhpa = Mathf.Sqrt(sinValueSquared);
-            alphaAngle = Mathf.Asin(sinAlhpa) * Mathf.Rad2Deg;
+            sinAlpha = Mathf.Sqrt(sinValueSquared);
+            alphaAngle = Mathf.Asin(sinAlpha) * Mathf.Rad2Deg;
 
             Debug.Log("AlphaAngle Equals " + alphaAngle);
         }
@@ -36,48 +36,48 @@ using UnityEngine;
         private void GenerateAngleRange()
         {
             float maximumAngle;
-            float minimulAngle;
+            float minimumAngle;
 
             switch (wallType)
             {
                 case WallType.LeftIn:
-                    minimulAngle = alphaAngle - emptyRange;
+                    minimumAngle = alphaAngle - emptyRange;
                     maximumAngle = 360 - (180 - alphaAngle) + emptyRange;
                     break;
 
                 case WallType.LeftOut:
-                    minimulAngle = 180 - alphaAngle - emptyRange;
+                    minimumAngle = 180 - alphaAngle - emptyRange;
                     maximumAngle = 360 - alphaAngle + emptyRange;
                     break;
 
                 case WallType.LeftStraight:
-                    minimulAngle = 90 - emptyRange;
+                    minimumAngle = 90 - emptyRange;
                     maximumAngle = 270 + emptyRange;
                 break;
 
                 case WallType.RightIn:
-                    minimulAngle = 180 - alphaAngle + emptyRange;
+                    minimumAngle = 180 - alphaAngle + emptyRange;
                     maximumAngle = 180 + (180 - alphaAngle) - emptyRange;
                     break;
 
                 case WallType.RightOut:
                     maximumAngle = 180 + alphaAngle - emptyRange;
-                    minimulAngle = 180 - (180 - alphaAngle) + emptyRange;
+                    minimumAngle = 180 - (180 - alphaAngle) + emptyRange;
                     break;
 
                 case WallType.RightStraight:
                     maximumAngle = 270 - emptyRange;
-                    minimulAngle = 90 + emptyRange;
+                    minimumAngle = 90 + emptyRange;
                     break;
 
                 default:
                     maximumAngle = 0;
-                    minimulAngle = 0;
+                    minimumAngle = 0;
                     Debug.Log("WallType Not Recognized ");
                     break;
             }
 
-            operativeAngleRange = new AngleRange(maximumAngle, minimulAngle);
+            operativeAngleRange = new AngleRange(maximumAngle, minimumAngle);
             Debug.Log("Angle Range Equals " + operativeAngleRange.MinimumAngle + " to " + operativeAngleRange.MaximumAngle);
         }
 

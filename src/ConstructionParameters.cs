@@ -9,7 +9,7 @@ using UnityEngine;
     public int YSize;
     public int HighestPointY;
     public int CornerPositionX;
-    public int YRotatonTransformationRepresentingSide;
-    public int XRotatonTransformationRepresentngAnglePolarization;
+    public int YRotationTransformationRepresentingSide;
+    public int XRotationTransformationRepresentingAnglePolarization;
     public int WallBaseHeight = 4;
 }

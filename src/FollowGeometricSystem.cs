@@ -23,7 +23,7 @@ public class FollowGeometricSystem : BaseMonobehaviourObject
     private GeometricPoint[] _geometricPoints = new GeometricPoint[3];
     private Transform[] _geometricPointsTransforms = new Transform[3];
     private float followSpeed = 2f;
-    private bool areGeometriPointsVisible = false;
+    private bool areGeometricPointsVisible = false;
     private int numberOfUsedSlots;
     public float OrbitationDistanceMultiplier;
 
@@ -40,7 +40,7 @@ public class FollowGeometricSystem : BaseMonobehaviourObject
             _geometricPointsTransforms[i].localPosition = new Vector3(xPosition, yPosition, zPosition);
         }
 
-        if (areGeometriPointsVisible)
+        if (areGeometricPointsVisible)
         {
             PreformGeometricPointsFollow();
         }
@@ -57,7 +57,7 @@ public class FollowGeometricSystem : BaseMonobehaviourObject
 
     public void SetGeometricPointsVisibility(bool isVisible)
     {
-        areGeometriPointsVisible = isVisible;
+        areGeometricPointsVisible = isVisible;
         for (int i = 0; i < _geometricPoints.Length; i++)
         {
             _geometricPoints[i].gameObject.SetActive(isVisible);

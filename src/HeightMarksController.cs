@@ -7,8 +7,8 @@ using UnityEngine;
         public float ZBaseMarksSpawnPosition = -0.5f;
         public int NextDistanceMarkHeight;
         public int SpawnRange = 250;
-        public int DestoryRange = 250;
-        public int MarkDisntaceInterval = 50;
+        public int DestroyRange = 250;
+        public int MarkDistanceInterval = 50;
         public Queue<HeightMark> SpawnedHeightMarks;
         public HeightMarksController()
         {
@@ -28,7 +28,7 @@ using UnityEngine;
                 mark.transform.position = new Vector3(xBaseMarksSpawnPosition, NextDistanceMarkHeight, ZBaseMarksSpawnPosition);
                 mark.SetNumber(NextDistanceMarkHeight);
                 SpawnedHeightMarks.Enqueue(mark);
-                NextDistanceMarkHeight += MarkDisntaceInterval;
+                NextDistanceMarkHeight += MarkDistanceInterval;
             }
         }
         private void TryDestroy()
@@ -36,7 +36,7 @@ using UnityEngine;
             if (SpawnedHeightMarks.Count >0)
             {
                 Vector3 currentMarkPosition = SpawnedHeightMarks.Peek().transform.position;
-                if (currentMarkPosition.y < PlaygroundInstance.BuildPointer.transform.position.y - DestoryRange)
+                if (currentMarkPosition.y < PlaygroundInstance.BuildPointer.transform.position.y - DestroyRange)
                 {
                     HeightMark readyToDestroyMark = SpawnedHeightMarks.Dequeue();
                     PoolModule.BackObjectToPool(readyToDestroyMark);

@@ -6,6 +6,6 @@ using UnityEngine;
 public struct InputAnswer
 {
     public Vector2 ClickPosition;
-    public bool isClcked;
+    public bool isClicked;
     public bool isDoubleClicked;
 }

@@ -8,7 +8,7 @@ public class InputModule : BaseNonMonoBehaviourObject {
         _inputAnswer = new InputAnswer();
         UpdateDoubleClickTime();
         if (Input.GetMouseButtonUp(0)) {
-            _inputAnswer.isClcked = true;
+            _inputAnswer.isClicked = true;
             _inputAnswer.ClickPosition = GetClickPosition();
             Debug.Log("Clicked Ad position : " + _inputAnswer.ClickPosition);
             if (_inputState == InputState.checkingDoubleclick)

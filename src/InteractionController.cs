@@ -4,7 +4,7 @@ public class InteractionController : BaseNonMonoBehaviourObject
 {
     KickPointer _kickPointer;
 
-    Wall _wallThatPlyerInteractWith;
+    Wall _wallThatPlayerInteractsWith;
     AngleRange _angleRange;
 
     InteractionTimer interactionTimer;
@@ -19,7 +19,7 @@ public class InteractionController : BaseNonMonoBehaviourObject
         interactionVectorAngleCalculator = new InteractionVectorCalculator();
     }
 
-    public void PrefromBehaviour() {
+    public void PreformBehaviour() {
 
         interactionTimer.UpdateTimer();
 
@@ -30,17 +30,17 @@ public class InteractionController : BaseNonMonoBehaviourObject
 
         _kickPointer.SetPosition(PlaygroundInstance.Player.transform.position);
 
-        float angle = CalculateKickPoiterAngle();
+        float angle = CalculateKickPointerAngle();
         _kickPointer.SetAngle(angle);
 
-        if (PlaygroundInstance.InputAnswer.isClcked) {
+        if (PlaygroundInstance.InputAnswer.isClicked) {
             PlaygroundInstance.Player.LaunchKick(_kickPointer.GetPointerVector());
             FinishInteraction();
         }
     }
 
     public void BeginInteraction(Wall _wall) {
-        _wallThatPlyerInteractWith = _wall;
+        _wallThatPlayerInteractsWith = _wall;
 
         interactionTimer.StartInteractionTimer();
 
@@ -57,11 +57,11 @@ public class InteractionController : BaseNonMonoBehaviourObject
     }
 
     private void CalculateInteractionParameters() {
-        _angleRange = angleRangeCalculator.GetAngleRangeForGivenWallParameters(_wallThatPlyerInteractWith);
-        interactionVectorAngleCalculator.SetupValuesForNewInteraction(_wallThatPlyerInteractWith,_angleRange);
+        _angleRange = angleRangeCalculator.GetAngleRangeForGivenWallParameters(_wallThatPlayerInteractsWith);
+        interactionVectorAngleCalculator.SetupValuesForNewInteraction(_wallThatPlayerInteractsWith,_angleRange);
     }
 
-    private float CalculateKickPoiterAngle() {
+    private float CalculateKickPointerAngle() {
         float interactionTimeStep = interactionTimer.GetInteractionTimeStepInPercentage();
         float angle = interactionVectorAngleCalculator.GetAngleRelativeToGivenTimeStep(interactionTimeStep);
         return angle;

@@ -18,9 +18,9 @@ public class KickPointer:BaseMonobehaviourObject
 		// Replaces the whole rotation with a spin about the Z axis, given in degrees.
 		this.transform.rotation = Quaternion.Euler(new Vector3(0f,0,_angle));
 	}
-	public void SetPosition(Vector2 _newPositon)
+	public void SetPosition(Vector2 _newPosition)
 	{
-		this.transform.position = _newPositon;
+		this.transform.position = _newPosition;
 	}
 	public void Activate()
 	{

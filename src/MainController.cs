@@ -106,7 +106,7 @@ public class MainController : MonoBehaviour{
 
     private void Start() {
 
-        MainStateMachine.InitailSetup();
+        MainStateMachine.InitialSetup();
         isGameLoaded = true;
     }
 

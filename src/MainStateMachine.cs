@@ -1,7 +1,7 @@
 /*
  * Switches the game between main menu, game menu and play mode, hiding the previous UI screen and
  * showing the new one on each switch. A multicast delegate holds the per-frame work, and
- * PreformCycle runs it in subscription order. InitailSetup runs first: it enters the game menu and
+ * PreformCycle runs it in subscription order. InitialSetup runs first: it enters the game menu and
  * subscribes player behaviour, timers and camera. After that, TogglePlaymode adds gameplay to the
  * delegate and ToggleGameMenu removes it. Each toggle returns early if the game is already in its
  * target state, so gameplay is never subscribed twice.
@@ -89,7 +89,7 @@ public class MainStateMachine : BaseNonMonoBehaviourObject
         }
     }
 
-    public void InitailSetup()
+    public void InitialSetup()
     {
         
         ToggleGameMenu();

@@ -29,7 +29,7 @@ public class ObjectSpawnController : BaseMonobehaviourObject
     /// Minimum distance, in world units, that each side raycast's hit must report for the spot to
     /// count as clear; a side raycast that hits nothing is clear.
     /// </summary>
-    private float obstacleToleracneDistance = 3;
+    private float obstacleToleranceDistance = 3;
     /// <summary>
     /// Objects lower than the build pointer's y minus this value are returned to the pool.
     /// </summary>
@@ -39,7 +39,7 @@ public class ObjectSpawnController : BaseMonobehaviourObject
     public void PreformBehaviour()
     {
         // Only the front of the queue is tested, so at most one object is released per call.
-        CheckIfAnyOutOfRangeObjectsToDestoy();
+        CheckIfAnyOutOfRangeObjectsToDestroy();
 
     }
 
@@ -66,10 +66,10 @@ public class ObjectSpawnController : BaseMonobehaviourObject
     /// Cycles through the queue exactly once and re-enqueues every entry except the given point, so
     /// the others keep their order. The removed point is not returned to the pool here.
     /// </summary>
-    public void RemovePointFormOutOfRangeREmovalItrationQueue(Point _point)
+    public void RemovePointFromOutOfRangeRemovalIterationQueue(Point _point)
     {
-        int SpawndeObjectQueueSize = spawnedObjects.Count;
-        for (int i = 0; i < SpawndeObjectQueueSize; i++)
+        int spawnedObjectQueueSize = spawnedObjects.Count;
+        for (int i = 0; i < spawnedObjectQueueSize; i++)
         {
             PoolableObject _currentObject = spawnedObjects.Dequeue();
             if (_currentObject != _point)
@@ -89,8 +89,8 @@ public class ObjectSpawnController : BaseMonobehaviourObject
     {
         // The size is read once because Dequeue shrinks the queue while the loop runs. Afterwards
         // the queue is empty and every entry has gone back to the pool.
-        int SpawndeObjectQueueSize = spawnedObjects.Count;
-        for (int i = 0; i < SpawndeObjectQueueSize; i++)
+        int spawnedObjectQueueSize = spawnedObjects.Count;
+        for (int i = 0; i < spawnedObjectQueueSize; i++)
         {
             PoolModule.BackObjectToPool(spawnedObjects.Dequeue());
         }
@@ -115,7 +115,7 @@ public class ObjectSpawnController : BaseMonobehaviourObject
 
 
     //Return objects to pool, if out of bottom range
-    private void CheckIfAnyOutOfRangeObjectsToDestoy()
+    private void CheckIfAnyOutOfRangeObjectsToDestroy()
     {
         // Example: with the pointer at y 200, the threshold is 50.
         float destroyingHeight = PlaygroundInstance.BuildPointer.transform.position.y - bottomDestroyingRange;
@@ -142,12 +142,12 @@ public class ObjectSpawnController : BaseMonobehaviourObject
         RaycastHit2D leftHit = Physics2D.Raycast(transform.position, new Vector2(-1, 0));
 
         // A hit distance under 3 on either side blocks spawning.
-        if (rightHit.collider != null && rightHit.distance < obstacleToleracneDistance)
+        if (rightHit.collider != null && rightHit.distance < obstacleToleranceDistance)
         {
             return false; //hOLE NOT CLEAR
         }
 
-        if (leftHit.collider != null && leftHit.distance < obstacleToleracneDistance)
+        if (leftHit.collider != null && leftHit.distance < obstacleToleranceDistance)
         {
             return false; //hOLE NOT CLEAR
         }
@@ -158,7 +158,7 @@ public class ObjectSpawnController : BaseMonobehaviourObject
 
     private void SpawnObject()
     {
-        float scaleMutiplier;
+        float scaleMultiplier;
         //Get prefab per type
         switch (SpawnObjectType)
         {
@@ -166,22 +166,22 @@ public class ObjectSpawnController : BaseMonobehaviourObject
                 _prefab = PrefabCollection.DiamondPrefab;
                 // Uses the float overload, so diamonds get a uniform scale between 1 and 2.5 on
                 // all three axes.
-                scaleMutiplier = Random.Range(1f, 2.5f);
+                scaleMultiplier = Random.Range(1f, 2.5f);
                 break;
 
             case SpawnObjectType.point:
                 _prefab = PrefabCollection.PointPrefab;
-                scaleMutiplier = 1;
+                scaleMultiplier = 1;
                 break;
 
             case SpawnObjectType.none:
                 _prefab = null;
-                scaleMutiplier = 1;
+                scaleMultiplier = 1;
                 break;
 
             default:
                 _prefab = null;
-                scaleMutiplier = 1;
+                scaleMultiplier = 1;
                 break;
         }
 
@@ -190,7 +190,7 @@ public class ObjectSpawnController : BaseMonobehaviourObject
         {
             PoolableObject spawnedObject = PoolModule.Reuse(_prefab);
             spawnedObject.transform.position = transform.position;
-            spawnedObject.transform.localScale = new Vector3(scaleMutiplier, scaleMutiplier, scaleMutiplier);
+            spawnedObject.transform.localScale = new Vector3(scaleMultiplier, scaleMultiplier, scaleMultiplier);
             // Random tilt of 0 to 90 degrees around z only.
             spawnedObject.transform.rotation = Quaternion.Euler(new Vector3(0, 0, Random.Range(0f, 90f)));
 

@@ -80,7 +80,7 @@ public class Player : BaseMonobehaviourObject
         }
         else if (PlayerState == PlayerState.preformingSkill)
         {
-            PreformSkilledMovmentBehaviour();
+            PreformSkilledMovementBehaviour();
         }
         else if (PlayerState == PlayerState.menuMovement)
         {
@@ -102,7 +102,7 @@ public class Player : BaseMonobehaviourObject
         particleSystem.Play();
         // With KickForce 100 and 3 caught points the vector is scaled by 130, so (4, 2) becomes
         // (520, 260).
-        _kickVector *= KickForce + 10f * PointManager.GetCatchedPoitsCount();
+        _kickVector *= KickForce + 10f * PointManager.GetCatchedPointsCount();
         rb.AddForce(_kickVector);
         PlayParticleSystem(ParticlesColorBase);
 
@@ -111,7 +111,7 @@ public class Player : BaseMonobehaviourObject
     public void TrySkillJump(InputAnswer _inputAnswer)
     {
         // The skill kick reads the point count before RemovePoint, so it uses the full count.
-        if (PlayerState == PlayerState.free && PointManager.GetCatchedPoitsCount() > 0)
+        if (PlayerState == PlayerState.free && PointManager.GetCatchedPointsCount() > 0)
         {
             LaunchSkillKick(_inputAnswer);
             PointManager.RemovePoint();
@@ -126,7 +126,7 @@ public class Player : BaseMonobehaviourObject
         // SkillKickMultiplier 50 and 2 points give a force of (300, 400).
         kickVector.x = _inputAnswer.ClickPosition.x - transform.position.x;
         kickVector.y = _inputAnswer.ClickPosition.y - transform.position.y;
-        rb.AddForce(kickVector * SkillKickMultiplier * PointManager.GetCatchedPoitsCount());
+        rb.AddForce(kickVector * SkillKickMultiplier * PointManager.GetCatchedPointsCount());
         PlayParticleSystem(ParticlesColorSkill);
 
         PlayerGraphics.PlayKickSkillAnimation();
@@ -147,10 +147,10 @@ public class Player : BaseMonobehaviourObject
 
     void PreformInteractionBehaviour()
     {
-        interactionController.PrefromBehaviour();
+        interactionController.PreformBehaviour();
     }
 
-    void PreformSkilledMovmentBehaviour()
+    void PreformSkilledMovementBehaviour()
     {
         skillMovementController.PreformBehaviour();
     }
@@ -234,7 +234,7 @@ public class Player : BaseMonobehaviourObject
             if (PointManager.CheckIfAbleToCollectPoint())
             {
                 Point _point = collision.gameObject.GetComponent<Point>();
-                PlaygroundInstance.ObjectSpawnController.RemovePointFormOutOfRangeREmovalItrationQueue(_point);
+                PlaygroundInstance.ObjectSpawnController.RemovePointFromOutOfRangeRemovalIterationQueue(_point);
                 PointManager.AddPoint(_point);
             }
         }

@@ -11,7 +11,7 @@ public class PlayerGraphics : MonoBehaviour
     public Color SkillColor;
     public Color BoxColor;
     private Animator animator;
-    private TrailRenderer trialRenderer;
+    private TrailRenderer trailRenderer;
 
     public void PlayKickBoxAnimation()
     {
@@ -30,25 +30,25 @@ public class PlayerGraphics : MonoBehaviour
     /// </summary>
     public void SetBaseLineRendererColor()
     {
-        trialRenderer.startColor = BaseColor;
-        trialRenderer.endColor = BaseColor;
+        trailRenderer.startColor = BaseColor;
+        trailRenderer.endColor = BaseColor;
     }
 
     public void SetKickBoxAnimationColor()
     {
-        trialRenderer.startColor = BoxColor;
-        trialRenderer.endColor = BoxColor;
+        trailRenderer.startColor = BoxColor;
+        trailRenderer.endColor = BoxColor;
     }
 
     public void SetKickSkillAnimationColor()
     {
-        trialRenderer.startColor = SkillColor;
-        trialRenderer.endColor = SkillColor;
+        trailRenderer.startColor = SkillColor;
+        trailRenderer.endColor = SkillColor;
     }
 
     private void Awake()
     {
         animator = GetComponent<Animator>();
-        trialRenderer = GetComponent<TrailRenderer>();
+        trailRenderer = GetComponent<TrailRenderer>();
     }
 }

@@ -28,11 +28,11 @@ public class PlaygroundInstance : BaseMonobehaviourObject
         ObjectSpawnController.PreformBehaviour();
         WallBuildController.PreformBehaviour();
         PreformPlayerBehaviour();
-        PreformBuilPointerBehaviour();
+        PreformBuildPointerBehaviour();
         HeightMarksController.PreformBehaviour();
     }
 
-    public void IntegrationBegunWithWall(int _wallKey) {
+    public void InteractionBegunWithWall(int _wallKey) {
 
         Wall wallInteractedWith = WallBuildController.FindWallWithKey(_wallKey);
 
@@ -49,7 +49,7 @@ public class PlaygroundInstance : BaseMonobehaviourObject
         Player.PreformBehaviour();
     }
 
-    public void PreformBuilPointerBehaviour() {
+    public void PreformBuildPointerBehaviour() {
         Vector3 BuildPointerPosition = BuildPointer.transform.position;
         if (BuildPointerPosition.y < Player.transform.position.y) {
             BuildPointer.transform.position=new Vector2(0, Player.transform.position.y);
@@ -74,8 +74,8 @@ public class PlaygroundInstance : BaseMonobehaviourObject
 
         BuildPointer.SetPosition(new Vector3(0, 0, 0));
         ObjectSpawnController.SetPosition(new Vector3(0, 0, 0));
-        WallBuildController.BuildInitailWalls();
-        PreformBuilPointerBehaviour();
+        WallBuildController.BuildInitialWalls();
+        PreformBuildPointerBehaviour();
 
         for (int i = 0; i < 40; i++) {
             WallBuildController.PreformBehaviour();

@@ -16,9 +16,9 @@ public class Point : PoolableObject
         var distance = _followTransform.position - transform.position;
         // Each call closes the fraction deltaTime*FollowSpeed of the remaining gap; for example,
         // speed 5 at 0.02 s moves 10% of the way.
-        Vector3 newPOsition = new Vector3(transform.position.x + distance.x * Time.deltaTime * FollowSpeed,
+        Vector3 newPosition = new Vector3(transform.position.x + distance.x * Time.deltaTime * FollowSpeed,
             transform.position.y + distance.y * Time.deltaTime * FollowSpeed, transform.position.z + distance.z * Time.deltaTime * FollowSpeed); 
-        transform.position = newPOsition;
+        transform.position = newPosition;
     }
 
     public void SetFollowTarget(Transform followTransform)

@@ -56,7 +56,7 @@
         }
         return false;
     }
-    public int GetCatchedPoitsCount()
+    public int GetCatchedPointsCount()
     {
         return _numberOfpoints;
     }

@@ -64,16 +64,16 @@ public class PrefabCollection
         UISystemPrefab = LoadUIPrefab("UISystem");
     }
 
-    Transform LoadPrefab(string _prefabNameInResourecsFolder)
+    Transform LoadPrefab(string _prefabNameInResourcesFolder)
     {
         GameObject _prefab;
         // The as cast yields null both for a missing path and for an asset that is not a
         // GameObject.
-        _prefab = Resources.Load(_prefabNameInResourecsFolder) as GameObject;
+        _prefab = Resources.Load(_prefabNameInResourcesFolder) as GameObject;
 
         if (_prefab == null)
         {
-            Debug.Log(_prefabNameInResourecsFolder + " not Loaded");
+            Debug.Log(_prefabNameInResourcesFolder + " not Loaded");
         }
 
         return _prefab.transform;

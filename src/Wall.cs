@@ -26,7 +26,7 @@ public class Wall : PoolableObject {
         WallSide = ConstructionParameters.WallSide;
 
         Vector3 position = new Vector3(ConstructionParameters.XPosition,ConstructionParameters.YPosition , 0);
-        Vector3 rotation = new Vector3(ConstructionParameters.XRotatonTransformationRepresentngAnglePolarization, ConstructionParameters.YRotatonTransformationRepresentingSide, 0);
+        Vector3 rotation = new Vector3(ConstructionParameters.XRotationTransformationRepresentingAnglePolarization, ConstructionParameters.YRotationTransformationRepresentingSide, 0);
 
         transform.rotation = Quaternion.Euler(rotation);
         transform.position = position;
@@ -34,7 +34,7 @@ public class Wall : PoolableObject {
     }
 
     private void OnTriggerEnter2D(Collider2D collision) {
-        PlaygroundInstance.IntegrationBegunWithWall(WallKey);
+        PlaygroundInstance.InteractionBegunWithWall(WallKey);
 
     }
 

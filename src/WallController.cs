@@ -94,7 +94,7 @@ public class WallController : BaseNonMonoBehaviourObject{
         lastBuildWallOnTheRightSide = null;
     }
 
-    public void BuildInitailWalls() {
+    public void BuildInitialWalls() {
         //right wall
 
         WallBuilder.GenerateConstructionParameters(WallSide.RightWall);

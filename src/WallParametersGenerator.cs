@@ -13,7 +13,7 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
     int maximumXStep=5;
 
     int WallBaseHeight=4;
-    int WallBaseLenght = 20;
+    int WallBaseLength = 20;
 
     public WallParametersGenerator() {
     }
@@ -25,7 +25,7 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
 
 
         RandomizeYSize();
-        RandomizeXCorenerPosition();
+        RandomizeXCornerPosition();
         ChoosePrefab();
 
 
@@ -40,7 +40,7 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
         newWallConstructionParameters.WallSide = _wallSide;
 
         RandomizeYSize();
-        RandomizeXCorenerPosition();
+        RandomizeXCornerPosition();
         ChoosePrefab();
 
         CalculateTransformModifications();
@@ -56,8 +56,8 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
             constructionParameters.CornerPositionX = 10;
             constructionParameters.XPosition = 15;
             constructionParameters.YPosition = -2;
-            constructionParameters.XRotatonTransformationRepresentngAnglePolarization = 0;
-            constructionParameters.YRotatonTransformationRepresentingSide = 180;
+            constructionParameters.XRotationTransformationRepresentingAnglePolarization = 0;
+            constructionParameters.YRotationTransformationRepresentingSide = 180;
             constructionParameters.YSize = 1;
         }
 
@@ -66,8 +66,8 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
             constructionParameters.CornerPositionX = -10;
             constructionParameters.XPosition = -15;
             constructionParameters.YPosition = -2;
-            constructionParameters.XRotatonTransformationRepresentngAnglePolarization = 0;
-            constructionParameters.YRotatonTransformationRepresentingSide = 0;
+            constructionParameters.XRotationTransformationRepresentingAnglePolarization = 0;
+            constructionParameters.YRotationTransformationRepresentingSide = 0;
             constructionParameters.YSize = 1;
         }
 
@@ -82,7 +82,7 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
     /// <summary>
     /// randomize corener position of the new wall relative to the previous wall
     /// </summary>
-    public void RandomizeXCorenerPosition() {
+    public void RandomizeXCornerPosition() {
 
         int middleBound = centerboundRange;
         int sideBound = sideXBound;
@@ -147,11 +147,11 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
                 xRMax = maximumXStep;
             }
 
-            int XLStepRanged = Random.Range(xRMin, xRMax + 1);
-            newWallConstructionParameters.CornerPositionX = previousCornerPosition + XLStepRanged;
+            int XRStepRanged = Random.Range(xRMin, xRMax + 1);
+            newWallConstructionParameters.CornerPositionX = previousCornerPosition + XRStepRanged;
 
 
-            XStepOffset = XLStepRanged;
+            XStepOffset = XRStepRanged;
             if (XStepOffset == 0) {
                 newWallConstructionParameters.WallType = WallType.RightStraight;
             } else if (XStepOffset > 0) {
@@ -200,29 +200,29 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
 
         //right wall
         if (newWallConstructionParameters.WallSide == WallSide.RightWall) {
-            newWallConstructionParameters.YRotatonTransformationRepresentingSide = 180;
+            newWallConstructionParameters.YRotationTransformationRepresentingSide = 180;
 
             //in
 
             if (newWallConstructionParameters.CornerPositionX <ParametersOfPreviousWall.CornerPositionX) {
-                newWallConstructionParameters.XPosition = ParametersOfPreviousWall.CornerPositionX + XStepOffset + WallBaseLenght / 2;
-                newWallConstructionParameters.XRotatonTransformationRepresentngAnglePolarization = 180;
+                newWallConstructionParameters.XPosition = ParametersOfPreviousWall.CornerPositionX + XStepOffset + WallBaseLength / 2;
+                newWallConstructionParameters.XRotationTransformationRepresentingAnglePolarization = 180;
             } else {
-                newWallConstructionParameters.XPosition = ParametersOfPreviousWall.CornerPositionX + WallBaseLenght / 2;
-                newWallConstructionParameters.XRotatonTransformationRepresentngAnglePolarization = 0;
+                newWallConstructionParameters.XPosition = ParametersOfPreviousWall.CornerPositionX + WallBaseLength / 2;
+                newWallConstructionParameters.XRotationTransformationRepresentingAnglePolarization = 0;
             }
         }
 
         //left wall
         if (newWallConstructionParameters.WallSide==WallSide.LeftWall) {
-            newWallConstructionParameters.YRotatonTransformationRepresentingSide =0;
+            newWallConstructionParameters.YRotationTransformationRepresentingSide =0;
 
             if (newWallConstructionParameters.CornerPositionX > ParametersOfPreviousWall.CornerPositionX) {
-                newWallConstructionParameters.XPosition = ParametersOfPreviousWall.CornerPositionX + XStepOffset - WallBaseLenght / 2;
-                newWallConstructionParameters.XRotatonTransformationRepresentngAnglePolarization =  180;
+                newWallConstructionParameters.XPosition = ParametersOfPreviousWall.CornerPositionX + XStepOffset - WallBaseLength / 2;
+                newWallConstructionParameters.XRotationTransformationRepresentingAnglePolarization =  180;
             } else {
-                newWallConstructionParameters.XPosition = ParametersOfPreviousWall.CornerPositionX - WallBaseLenght / 2;
-                newWallConstructionParameters.XRotatonTransformationRepresentngAnglePolarization = 0;
+                newWallConstructionParameters.XPosition = ParametersOfPreviousWall.CornerPositionX - WallBaseLength / 2;
+                newWallConstructionParameters.XRotationTransformationRepresentingAnglePolarization = 0;
             }
         }
 

@@ -151,7 +151,7 @@ public class RuleTests
         PlaygroundInstance playground = game.PlaygroundInstance;
 
         Play.Type("click 540 960");
-        Assert.True(playground.InputAnswer.isClcked);
+        Assert.True(playground.InputAnswer.isClicked);
         Assert.False(playground.InputAnswer.isDoubleClicked);
 
         Play.Type("frames 10", "click 540 960");
@@ -161,7 +161,7 @@ public class RuleTests
         Assert.False(playground.InputAnswer.isDoubleClicked);
 
         Play.Type("frames 18", "click 540 960");
-        Assert.True(playground.InputAnswer.isClcked);
+        Assert.True(playground.InputAnswer.isClicked);
         Assert.False(playground.InputAnswer.isDoubleClicked);
     }
 }
