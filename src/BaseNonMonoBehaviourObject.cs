@@ -27,11 +27,11 @@
                 return MainController.Instance.PoolModule;
             }
         }
-        public TimeingManager TimeingManager
+        public TimingManager TimingManager
         {
             get
             {
-                return MainController.Instance.TimeingManager;
+                return MainController.Instance.TimingManager;
             }
         }
         public MainStateMachine GameStateMachine

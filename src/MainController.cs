@@ -15,7 +15,7 @@ public class MainController : MonoBehaviour{
    
 
 
-    public TimeingManager TimeingManager;
+    public TimingManager TimingManager;
 
     public PlaygroundBuilder PlaygroundBuilder;
 
@@ -59,7 +59,7 @@ public class MainController : MonoBehaviour{
         GlobalProgressModule = new GlobalProgressModule();
 
         PrefabCollection = new PrefabCollection();
-        TimeingManager = new TimeingManager();
+        TimingManager = new TimingManager();
         MainStateMachine = new MainStateMachine();
         GamemodeController = new GamemodeController();
         PlaygroundBuilder = new PlaygroundBuilder();

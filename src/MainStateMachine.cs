@@ -98,7 +98,7 @@ public class MainStateMachine : BaseNonMonoBehaviourObject
         mainGameCycle += PlaygroundInstance.Player.PreformBehaviour;
         // Subscription order is call order: player, then timers, then camera, then gameplay once
         // play mode adds it.
-        mainGameCycle += TimeingManager.ProcessTimers;
+        mainGameCycle += TimingManager.ProcessTimers;
         mainGameCycle += CameraController.PreformBehaviour;
         ScoreHandler.LoadScore();
     }

@@ -4,7 +4,7 @@
  */
 using UnityEngine;
 
-public class TimeingManager : BaseNonMonoBehaviourObject
+public class TimingManager : BaseNonMonoBehaviourObject
 {
     public void ProcessTimers()
     {
