@@ -28,10 +28,9 @@ public class CameraController : BaseMonobehaviourObject
     public void PreformPlayModeBehaviour() {
 
         Vector3 currentDesiredPosition = playerPosition + new Vector3(0, 5, -50);
-        Vector3 pPosition = playerPosition;
 
 
-        if (pPosition.y < PlaygroundInstance.BuildPointer.transform.position.y) {
+        if (playerPosition.y < PlaygroundInstance.BuildPointer.transform.position.y) {
             currentDesiredPosition.y = PlaygroundInstance.BuildPointer.transform.position.y;
         }
 

@@ -33,7 +33,7 @@ public class FollowGeometricSystem : BaseMonobehaviourObject
         float currentSinCycleTime = _cycleTimer.GetCurrentCycleTime();
         for (int i = 0; i < _geometricPointsTransforms.Length; i++)
         {
-            float timeOffset = (float)i * 20;
+            float timeOffset = i * 20;
             float xPosition = xPhasePattern1.Evaluate(currentSinCycleTime + timeOffset) * OrbitationDistanceMultiplier;
             float yPosition = yPhasePattern1.Evaluate(currentSinCycleTime + timeOffset) * OrbitationDistanceMultiplier;
             float zPosition = zPhasePattern1.Evaluate(currentSinCycleTime + timeOffset) * OrbitationDistanceMultiplier;

@@ -4,8 +4,7 @@ public class InstantiateModule : MonoBehaviour {
 
     public Transform InstantiateEmptyGameObject(string name) {
         var gameObject = new GameObject(name);
-        Transform objectTransform = gameObject.transform;
-        return objectTransform;
+        return gameObject.transform;
     }
 
     public Transform InstantiateEmptyGameObject(string name, Transform _parent) {
@@ -17,8 +16,7 @@ public class InstantiateModule : MonoBehaviour {
 
     public T InstantiateObjectWithScript<T>(Transform prefab) {
         Transform instance = Instantiate(prefab);
-        T script = instance.GetComponent<T>();
-        return script;
+        return instance.GetComponent<T>();
     }
 
     public T InstantiateObjectWithScript<T>(Transform prefab, Transform _parent) {
@@ -29,14 +27,12 @@ public class InstantiateModule : MonoBehaviour {
     }
 
     public RectTransform InstantiateCanvas(RectTransform _canvasPrefab) {
-        RectTransform canvas = Instantiate(_canvasPrefab);
-        return canvas;
+        return Instantiate(_canvasPrefab);
     }
 
     public T InstantiateUiElement<T>(RectTransform prefab, RectTransform _parentThatIsWithinTheCanvasHierarchy) {
         RectTransform element = Instantiate(prefab);
         element.SetParent(_parentThatIsWithinTheCanvasHierarchy, false);
-        T script = element.GetComponent<T>();
-        return script;
+        return element.GetComponent<T>();
     }
 }

@@ -63,8 +63,7 @@ public class InteractionController : BaseNonMonoBehaviourObject
 
     private float CalculateKickPointerAngle() {
         float interactionTimeStep = interactionTimer.GetInteractionTimeStepInPercentage();
-        float angle = interactionVectorAngleCalculator.GetAngleRelativeToGivenTimeStep(interactionTimeStep);
-        return angle;
+        return interactionVectorAngleCalculator.GetAngleRelativeToGivenTimeStep(interactionTimeStep);
     }
     
 }

@@ -23,8 +23,7 @@ public class InteractionVectorCalculator{
         {
             fullAngleOfCenter = 360 - angleRange.MinimumAngle + angleRange.MaximumAngle;
         }
-        float fullAngleStep = (float)fullAngleOfCenter / (float)100;
-        return fullAngleStep;
+        return fullAngleOfCenter / 100;
     }
     public float GetAngleRelativeToGivenTimeStep(float _percentageTimeStep)
     {

@@ -10,8 +10,7 @@ public class KickPointer:BaseMonobehaviourObject
 	 public Transform pivotPoint;
 	 public Vector2 GetPointerVector()
 	{
-		Vector2 pointerVector = directionPoint.position - pivotPoint.position;
-		return pointerVector;
+		return directionPoint.position - pivotPoint.position;
 	} 
 	public void SetAngle(float _angle)
 	{

@@ -243,17 +243,14 @@ public class ObjectSpawnController : BaseMonobehaviourObject
 
     private void SetObjectSpawnerAtPosition(float yHeight)
     {
-        float objectSpawnerYPosition = yHeight;
-        float objectSpawnerXPosition = RandomizeX();
-        transform.position = new Vector2(objectSpawnerXPosition, objectSpawnerYPosition);
+        transform.position = new Vector2(RandomizeX(), yHeight);
 
     }
 
     private float RandomizeX()
     {
         // Uses the integer overload, so x is a whole number from -25 to 24.
-        float randomHorizontalPosition = Random.Range(-25, 25);
-        return randomHorizontalPosition;
+        return Random.Range(-25, 25);
     }
 
     private void Awake()

@@ -18,8 +18,7 @@ public class PoolableObject : BaseMonobehaviourObject
     {
         // This uses the object's own id, while PoolModule keys pools by the prefab's id through
         // SetPoolKey.
-        int _poolKey = gameObject.GetInstanceID();
-        return _poolKey;
+        return gameObject.GetInstanceID();
     }
 
     /// <summary>

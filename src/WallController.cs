@@ -75,7 +75,6 @@ public class WallController : BaseNonMonoBehaviourObject{
     }
 
     public Wall FindWallWithKey(int _wallKey) {
-        int n = 0;
         for (int i = 0; i < Walls.Count; i++) {
             if(Walls[i].WallKey== _wallKey) {
                 return Walls[i];
@@ -83,7 +82,7 @@ public class WallController : BaseNonMonoBehaviourObject{
         }
 
         Debug.Log("wall Not found");
-        return Walls[n];
+        return Walls[0];
 
     }
 

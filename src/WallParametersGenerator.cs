@@ -84,8 +84,6 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
     /// </summary>
     public void RandomizeXCornerPosition() {
 
-        int middleBound = centerboundRange;
-        int sideBound = sideXBound;
         int previousCornerPosition = ParametersOfPreviousWall.CornerPositionX;
 
 
@@ -130,7 +128,7 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
         if (newWallConstructionParameters.WallSide == WallSide.RightWall) {
 
             int xRMin;
-            int distanceLeft = Mathf.Abs(previousCornerPosition - middleBound);
+            int distanceLeft = Mathf.Abs(previousCornerPosition - centerboundRange);
 
             if (distanceLeft < maximumXStep) {
                 xRMin = -1 * distanceLeft;
@@ -139,7 +137,7 @@ public class WallParametersGenerator : BaseNonMonoBehaviourObject {
             }
 
             int xRMax;
-            int distanceRight = Mathf.Abs(previousCornerPosition - sideBound);
+            int distanceRight = Mathf.Abs(previousCornerPosition - sideXBound);
 
             if (distanceRight < maximumXStep) {
                 xRMax = distanceRight;
