@@ -47,8 +47,8 @@ using UnityEngine;
         public void Restart()
         {
             NextDistanceMarkHeight = 0;
-            int numberOfMarksInPool = SpawnedHeightMarks.Count;
-            for (int i = 0; i < numberOfMarksInPool ; i++)
+            int numberOfSpawnedMarks = SpawnedHeightMarks.Count;
+            for (int i = 0; i < numberOfSpawnedMarks ; i++)
             {
                 PoolModule.BackObjectToPool(SpawnedHeightMarks.Dequeue());
             }

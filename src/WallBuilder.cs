@@ -10,12 +10,12 @@ public class WallBuilder : BaseNonMonoBehaviourObject {
         WallParametersGenerator = new WallParametersGenerator();
     }
 
-    public void GenerateConstructionParameters(WallSide _wallType, ConstructionParameters _constructionParametersOfPreviousWall) {
-        ConstructionParameters = WallParametersGenerator.GenerateConstructionParameters(_wallType, _constructionParametersOfPreviousWall); 
+    public void GenerateConstructionParameters(WallSide _wallSide, ConstructionParameters _constructionParametersOfPreviousWall) {
+        ConstructionParameters = WallParametersGenerator.GenerateConstructionParameters(_wallSide, _constructionParametersOfPreviousWall); 
     }
 
-    public void GenerateConstructionParameters(WallSide _wallType) {
-        ConstructionParameters = WallParametersGenerator.GenerateConstructionParameters(_wallType);
+    public void GenerateConstructionParameters(WallSide _wallSide) {
+        ConstructionParameters = WallParametersGenerator.GenerateConstructionParameters(_wallSide);
     }
 
     public Wall Build() {
